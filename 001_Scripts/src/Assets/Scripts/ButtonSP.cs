@@ -1,0 +1,50 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.Networking;
+
+public class ButtonSP : MonoBehaviour {
+    public GameObject MessageMask;
+
+    // Use this for initialization
+    void Start ()
+    {
+        StartCoroutine(GetText());
+    }
+
+    IEnumerator GetText()
+    {
+        using (UnityWebRequest www = UnityWebRequest.Get("http://203.0.113.16/?school=demo&app=BeachRun"))
+        {
+            yield return www.Send();
+
+            if (www.isError)
+            {
+                Debug.Log("Error" + www.responseCode);
+                Debug.Log(www.error);
+            }
+            else
+            {           
+                Debug.Log("OK" + www.responseCode);
+                // Show results as text
+                Debug.Log(www.downloadHandler.text);
+
+                // Or retrieve results as binary data
+                byte[] results = www.downloadHandler.data;
+            }
+        }
+
+        MessageMask.SetActive(false);
+        Time.timeScale = 1.0f;
+    }
+	public void ButtonStop()
+    {
+        MessageMask.SetActive(true);
+        Time.timeScale = 0.0f;
+    }
+
+    public void ButtonS()
+    {
+        MessageMask.SetActive(false);
+        Time.timeScale = 1.0f;
+    }
+}

@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class TurnZone : MonoBehaviour
+{
+    public TurnZone()
+    {
+       
+    }
+    public new void OnTriggerEnter(Collider col)
+    {
+      character ch = GetComponent<character>();
+      if(ch != null)
+      {
+        ch.Turn = true;
+      }
+
+    }
+    public new void OnTriggerExit(Collider col)
+    {
+      character ch = GetComponent<character>();
+      if(ch != null)
+      {
+        ch.Turn = false;
+      }
+
+    }
+}
