@@ -4,6 +4,7 @@ using UnityEngine.Networking;
 
 public class ButtonSP : MonoBehaviour {
     public GameObject MessageMask;
+    public string address = "http://203.0.113.16/?school=demo&app=BeachRun";
 
     // Use this for initialization
     void Start ()
@@ -13,7 +14,7 @@ public class ButtonSP : MonoBehaviour {
 
     IEnumerator GetText()
     {
-        using (UnityWebRequest www = UnityWebRequest.Get("http://203.0.113.16/?school=demo&app=BeachRun"))
+        using (UnityWebRequest www = UnityWebRequest.Get(address))
         {
             yield return www.Send();
 

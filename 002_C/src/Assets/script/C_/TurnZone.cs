@@ -8,7 +8,7 @@ public class TurnZone : MonoBehaviour
     }
     public new void OnTriggerEnter(Collider col)
     {
-      character ch = GetComponent<character>();
+      character ch = col.GetComponent<character>();
       if(ch != null)
       {
         ch.Turn = true;
@@ -17,7 +17,7 @@ public class TurnZone : MonoBehaviour
     }
     public new void OnTriggerExit(Collider col)
     {
-      character ch = GetComponent<character>();
+      character ch = col.GetComponent<character>();
       if(ch != null)
       {
         ch.Turn = false;
