@@ -57,8 +57,8 @@ public static class Input
 public static class Debug { public static void Log(object message) => Console.WriteLine(message); }
 public static class Application
 {
-  public static void LoadLevel(string name) => Console.WriteLine("scene asked for: " + name);
-  public static void Quit() => Console.WriteLine("quit asked for");
+  public static void LoadLevel(string name) => Console.WriteLine("load " + name);
+  public static void Quit() => Console.WriteLine("quit");
 }
 public class WaitForSeconds(float seconds) { internal float seconds = seconds; }
 public enum ForceMode { Impulse }

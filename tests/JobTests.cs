@@ -37,7 +37,7 @@ public class JobTests
     new ReStart().StarE();
     new AgainB().StarA();
     new AgainB().StarL();
-    Equal("scene asked for: Run\nquit asked for\nscene asked for: Run\nquit asked for\nscene asked for: Run\nscene asked for: Open\n", log.ToString());
+    Equal("load Run\nquit\nload Run\nquit\nload Run\nload Open\n", log.ToString());
   }
 
   void CheckIn(int port)
@@ -75,6 +75,7 @@ public class JobTests
   public void Pause()
   {
     var buttons = new ButtonSP { MessageMask = new GameObject() };
+    buttons.ButtonS();
     buttons.ButtonStop();
     Equal((true, 0f), (buttons.MessageMask.activeSelf, Time.timeScale));
     buttons.ButtonS();
@@ -109,8 +110,9 @@ public class JobTests
   public void Slide()
   {
     Swipe(0, -100);
+    Frame(0.9f);
     Equal("Slide 0.8 -0.4", $"{runner.GetComponent<Animator>().trigger} {body.height} {body.center.y}");
-    Frame(1);
+    Frame(0.2f);
     Equal("1.6 0", $"{body.height} {body.center.y}");
   }
 
@@ -125,8 +127,9 @@ public class JobTests
     Swipe(30, 0);
     True(runner.Turn);
     Swipe(100, 0);
-    Frame(0.2f);
-    Equal("(1, 0, 0) (1, 0, 0)", $"{character.direction} {runner.transform.forward}");
+    Frame(0.1f);
+    Equal("(1, 0, 0) (0.87, 0, 0.5) False", $"{character.direction} {runner.transform.forward} {runner.Turn}");
+    Frame(0.1f);
     zone.OnTriggerEnter(body);
     Swipe(-100, 0);
     Frame(0.2f);
@@ -156,7 +159,7 @@ public class JobTests
     floor.OnTriggerEnter(other);
     floor.OnTriggerEnter(body);
     Frame(4.9f);
-    var tree = GameObject.FindWithTag("Tree").transform.position;
+    var tree = objects.Single(o => o.tag == "Tree").transform.position;
     Equal("2 (0, 0, 30) 3 13.7", $"{With<Floor>().Count} {With<Floor>()[1].transform.position} {tree.y} {tree.z}");
     InRange(tree.x, 6, 11);
     Frame(0.1f);
@@ -182,7 +185,7 @@ public class JobTests
   {
     new obstacle().OnCollisionEnter(new Collision { collider = other });
     new obstacle().OnCollisionEnter(new Collision { collider = body });
-    Equal("scene asked for: 2\n", log.ToString());
+    Equal("load 2\n", log.ToString());
   }
 
   [Fact]
