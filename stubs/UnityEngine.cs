@@ -46,7 +46,7 @@ public static class Random
   public static int Range(int min, int max) => random.Next(min, max);
   public static float Range(float min, float max) => min + random.NextSingle() * (max - min);
 }
-public static class Time { public static float deltaTime, timeScale = 1; }
+public static class Time { public static float deltaTime, fixedDeltaTime = 0.02f, timeScale = 1; }
 public static class Input
 {
   public static Vector3 mousePosition;

@@ -88,7 +88,7 @@ public class JobTests
     var rigid = runner.GetComponent<Rigidbody>();
     rigid.velocity = new Vector3(0, -2, 0);
     Frame(0.1f);
-    Equal("(0, -2, 30)", rigid.velocity.ToString());
+    Equal("(0, -2, 6)", rigid.velocity.ToString());
     Equal(rigid.velocity.magnitude, runner.GetComponent<Animator>().floats["Speed"]);
   }
 
@@ -101,7 +101,7 @@ public class JobTests
     Frame(0.3f);
     Equal("Jump 0", $"{runner.GetComponent<Animator>().trigger} {rigid.velocity.y}");
     Frame(0.1f);
-    Equal(55, rigid.velocity.y, 3);
+    Equal(11, rigid.velocity.y, 3);
     new ActionBehaviour().OnStateExit(runner.GetComponent<Animator>(), default, 0);
     False(runner.@lock);
   }

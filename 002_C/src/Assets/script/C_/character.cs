@@ -31,7 +31,7 @@ public class character : MonoBehaviour
     
     public new void Update()
     {
-       Vector3 dir = transform.TransformDirection(new Vector3(0,0,1)) * speed * Time.deltaTime;
+       Vector3 dir = transform.TransformDirection(new Vector3(0,0,1)) * speed * Time.fixedDeltaTime;
        body.velocity = new Vector3(dir.x, body.velocity.y,dir.z);
        anim.SetFloat("Speed",body.velocity.magnitude);
        Swipe();
@@ -96,7 +96,7 @@ public class character : MonoBehaviour
     public new IEnumerator DelayJump()
     {
         yield return new WaitForSeconds(0.35f);
-        body.AddForce(new Vector3(0,550,0) * Time.deltaTime,ForceMode.Impulse);
+        body.AddForce(new Vector3(0,550,0) * Time.fixedDeltaTime,ForceMode.Impulse);
     }
     public new void Slide()
     {
