@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class TurnZone : MonoBehaviour
 {
-    public TurnZone()
-    {
-       
-    }
     public new void OnTriggerEnter(Collider col)
     {
       character ch = col.GetComponent<character>();
