@@ -28,9 +28,6 @@ public class ButtonSP : MonoBehaviour {
                 Debug.Log("OK" + www.responseCode);
                 // Show results as text
                 Debug.Log(www.downloadHandler.text);
-
-                // Or retrieve results as binary data
-                byte[] results = www.downloadHandler.data;
             }
         }
 
