@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class CornerC : MonoBehaviour
 {
-    Transform p1;
+    Transform player;
     float speed;
     public CornerC()
     {
@@ -10,7 +10,7 @@ public class CornerC : MonoBehaviour
     }
     public new void Awake()
     {
-        p1 = GameObject.FindWithTag("Player").transform;
+        player = GameObject.FindWithTag("Player").transform;
     }
     public new void Update()
     {
@@ -20,11 +20,11 @@ public class CornerC : MonoBehaviour
     {
        if(Mathf.Abs(character.direction.z) < 0.001f)
        { 
-          p1.position = new Vector3(p1.position.x, p1.position.y, Mathf.MoveTowards(p1.position.z,transform.position.z,speed * Time.deltaTime));
+          player.position = new Vector3(player.position.x, player.position.y, Mathf.MoveTowards(player.position.z,transform.position.z,speed * Time.deltaTime));
        }
        else 
        {
-          p1.position = new Vector3(Mathf.MoveTowards(p1.position.x,transform.position.x,speed * Time.deltaTime),p1.position.y,p1.position.z);
+          player.position = new Vector3(Mathf.MoveTowards(player.position.x,transform.position.x,speed * Time.deltaTime),player.position.y,player.position.z);
        }
     }
 }
