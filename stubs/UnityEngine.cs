@@ -10,6 +10,7 @@ namespace UnityEngine;
 public struct Vector3(float x, float y, float z)
 {
   public float x = x, y = y, z = z;
+  public static Vector3 forward => new Vector3(0, 0, 1);
   public float magnitude => MathF.Sqrt(x * x + y * y + z * z);
   public static float Distance(Vector3 a, Vector3 b) => (a + -b).magnitude;
   public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
@@ -109,7 +110,7 @@ public class Transform : Component
   public Vector3 position;
   public Transform parent;
   public Quaternion rotation;
-  public Vector3 forward => TransformDirection(new Vector3(0, 0, 1));
+  public Vector3 forward => TransformDirection(Vector3.forward);
   public Vector3 right => TransformDirection(new Vector3(1, 0, 0));
   public Vector3 TransformDirection(Vector3 d) => new Vector3(d.x * MathF.Cos(rotation.yaw) + d.z * MathF.Sin(rotation.yaw), d.y, d.z * MathF.Cos(rotation.yaw) - d.x * MathF.Sin(rotation.yaw));
 }

@@ -14,7 +14,7 @@ public class character : MonoBehaviour
     public bool Turn;
     public bool ActionDone;
     [System.NonSerializedAttribute]
-    public static Vector3 direction = new Vector3(0,0,1);
+    public static Vector3 direction = Vector3.forward;
     public character()
     {
         speed = 300;
@@ -23,7 +23,7 @@ public class character : MonoBehaviour
 
     public new void Awake()
     {
-        direction = new Vector3(0,0,1);
+        direction = Vector3.forward;
         body = GetComponent<Rigidbody>();
         anim = GetComponent<Animator>();
         col = GetComponent<CapsuleCollider>();
@@ -31,7 +31,7 @@ public class character : MonoBehaviour
     
     public new void Update()
     {
-       Vector3 dir = transform.TransformDirection(new Vector3(0,0,1)) * speed * Time.fixedDeltaTime;
+       Vector3 dir = transform.TransformDirection(Vector3.forward) * speed * Time.fixedDeltaTime;
        body.velocity = new Vector3(dir.x, body.velocity.y,dir.z);
        anim.SetFloat("Speed",body.velocity.magnitude);
        Swipe();
